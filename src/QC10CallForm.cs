@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Obdalin.Controls;
 using Obdalin.Framework;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace Obdalin.Forms
 {
