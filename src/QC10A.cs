@@ -31,6 +31,7 @@ namespace Obdalin.Forms
             dataQC10H.SaveRow += new SaveRowEventHandler(dataQC10H_SaveRow);
             dataQC10H.CancelEdit += new CancelEditEventHandler(dataQC10H_CancelEdit);
             dataQC10H.LoadBlock += new LoadBlockEventHandler(dataQC10H_LoadBlock);
+            dataQC10H.BeforeDataDelete += new BeforeDataDeleteEventHandler(dataQC10H_BeforeDataDelete);
 
             dataQC10D1.LoadBlock += new LoadBlockEventHandler(dataQC10D1_LoadBlock);
             dataQC10D1.BeforeAction += new BeforeActionEventHandler(dataQC10D1_BeforeAction);
@@ -129,6 +130,20 @@ namespace Obdalin.Forms
             {
                 this.dataQC10D1.DataUndo();
             }
+        }
+
+        /// <summary>
+        /// 检验项目表头删除前判断
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void dataQC10H_BeforeDataDelete(object sender, BeforeDataDeleteEventArgs e)
+        {
+            // The header and its lines are deleted on the server first; if that fails the local
+            // delete is cancelled.
+            ClientParam.InitilizeParam();
+            ClientParam.SendParam["mesqc10h"] = this.dataQC10H.PackRow();
+            e.CalcelDelete = !QC10Client.Instance.DeleteH(ClientParam.SendParam);
         }
 
         /// <summary>

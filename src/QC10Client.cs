@@ -55,7 +55,7 @@ namespace Obdalin.Forms
             bool flag = false;
             // Returns true only when the server reports success; otherwise the error has already
             // been shown to the user.
-            ClientParam.GetParam = proxy.SaveDataH(param);
+            ClientParam.GetParam = proxy.DeleteH(param);
             if (ClientParam.IsSuccess)
             {
                 flag = true;

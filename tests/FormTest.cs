@@ -57,6 +57,15 @@ namespace Obdalin.Forms.Tests
             get { return string.Join(",", Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["qc_value"].Value)); }
         }
 
+        /// <summary>
+        /// 点入控件, 其数据块成为当前数据块
+        /// </summary>
+        protected void Enter(Control control)
+        {
+            control.Focus();
+            Application.DoEvents();
+        }
+
         protected void Click(string key)
         {
             Find<FunButtons>("funButtons1").Items[key].PerformClick();
