@@ -35,6 +35,7 @@ namespace Obdalin.AppLib.APQC10
                 object itno;
                 param.TryGetValue("qc_itno", out itno);
                 TagDBMoveMethod method = (TagDBMoveMethod)param["LoadMethod"];
+                // 依 TagDBMoveMethod 的顺序: Top, Prev, Next, Bottom, QueryPoint
                 string[] clause = {
                     "order by qc_itno", "where qc_itno < @p0 order by qc_itno desc",
                     "where qc_itno > @p0 order by qc_itno", "order by qc_itno desc", "where qc_itno = @p0" };
